@@ -49,9 +49,9 @@ public class Parlantes : MonoBehaviour
             if(tiempo > 16)
             {
                 ondas1.SetActive(false);
+                parlante1.SetActive(false);
+                parl1 = false;
             }
-            parlante1.SetActive(false);
-            parl1 = false;
        }
 
         if(parl2 == true)
@@ -60,13 +60,12 @@ public class Parlantes : MonoBehaviour
             {
                 ondas2.SetActive(true);
             }
-            if (tiempo > 16)
+            if (tiempo1 > 16)
             {
                 ondas2.SetActive(false);
+                parlante2.SetActive(false);
+                parl2 = false;
             }
-
-            parlante2.SetActive(false);
-            parl2 = false;
 
         }
     }
