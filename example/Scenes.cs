@@ -11,13 +11,13 @@ public static class Scenes
     {
         current = index;
         GameObject canvas = new GameObject("canvas");
-        if (index != 0)
-        {
-            canvas.AddComponent<VolverMenu>();
-        }
         if (index == 0)
         {
             canvas.AddComponent<Botones>();
+        }
+        else
+        {
+            canvas.AddComponent<VolverMenu>();
         }
         if (index == 1)
         {
