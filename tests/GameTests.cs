@@ -96,11 +96,11 @@ public class GameTests
         control.timer = 2;
         Host.Run(1.6f);
         Assert.False(control.cambio || control.spr.enabled);
-        Host.Run(0.5f);
+        Host.Run(0.5f, KeyCode.A);
         Assert.True(control.cambio && control.spr.enabled);
         Assert.InRange(control.timer, 2.8f, 10f);
         Host.Run(1.5f);
-        Assert.False(control.spr.enabled);
+        Assert.False(control.spr.enabled || control.bd || control.anim.GetBool("BD"));
     }
 
     [Fact]

@@ -30,6 +30,10 @@ public class ControlChange : MonoBehaviour
             timer = Random.Range(3, 10);
             choptimer = 1.5f;
             cambio = !cambio;
+            bd = false;
+            bi = false;
+            anim.SetBool("BD", false);
+            anim.SetBool("BI", false);
         }
 
         if(choptimer > 0)
